@@ -202,7 +202,7 @@ namespace Torvovex.TaskApi.Client {
         public long? CampaignId { get; set; }
 
         [JsonProperty("history", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public System.Collections.Generic.ICollection<EntityHistoryGetModel>? History { get; set; }
+        public System.Collections.Generic.ICollection<HistoryGetModel>? History { get; set; }
 
         [JsonProperty("price", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
         public PriceGetModel Price { get; set; } = default!;
@@ -211,7 +211,7 @@ namespace Torvovex.TaskApi.Client {
         public System.Collections.Generic.ICollection<EntityNoteGetModel>? Notes { get; set; }
 
         [JsonProperty("followUps", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
-        public System.Collections.Generic.ICollection<EntityLeadFollowUpGetModel>? FollowUps { get; set; }
+        public System.Collections.Generic.ICollection<LeadFollowUpGetModel>? FollowUps { get; set; }
 
         [JsonProperty("destinations", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public System.Collections.Generic.ICollection<LeadDestinationGetModel>? Destinations { get; set; }
@@ -244,7 +244,7 @@ namespace Torvovex.TaskApi.Client {
         public long? SchemaId { get; set; }
 
         [JsonProperty("schema", Required = Required.DisallowNull, NullValueHandling = NullValueHandling.Ignore)]
-        public TaskLightSchemaGetModel Schema { get; set; } = default!;
+        public JsonSchemaGetModel Schema { get; set; } = default!;
     }
 
     [global::System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.16.1.0 (NJsonSchema v10.7.2.0 (Newtonsoft.Json v13.0.0.0))")]

@@ -1,4 +1,3 @@
-using System = global::System;
 using CultureInfo = global::System.Globalization.CultureInfo;
 using Json = global::Newtonsoft.Json;
 

@@ -46,3 +46,16 @@ public class TaskApiClientOptions
         BaseAddress = new Uri(baseAddress);
     }
 }
+
+/// <summary>Marks the generated client interfaces that <see cref="ServiceProviderExtensions.AddTaskApiClient(Microsoft.Extensions.DependencyInjection.IServiceCollection, string, Microsoft.Extensions.DependencyInjection.ServiceLifetime)"/> registers.</summary>
+public interface ITaskApiClient
+{
+}
+
+/// <summary>Thrown when the Task API answers with a status code outside 2xx.</summary>
+public class ApiException(string message, int statusCode, string? response) : Exception(message)
+{
+    public int StatusCode { get; } = statusCode;
+
+    public string? Response { get; } = response;
+}
