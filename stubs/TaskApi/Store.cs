@@ -44,7 +44,11 @@ public sealed class Store
         return Items(name)[id] = item;
     }
 
-    public void Remove(string name, long id) => Items(name).Remove((long)Get(name, id)["id"]!);
+    public void Remove(string name, long id)
+    {
+        Get(name, id);
+        Items(name).Remove(id);
+    }
 
     /// <summary>
     /// Keeps the items that every query parameter naming a field matches (any of its values), with <c>xFrom</c> / <c>xTo</c>

@@ -181,7 +181,7 @@ public sealed class TaskApiStandIn
         Map("PUT", route + "/{id}", r =>
         {
             var body = (JObject)r.Body!;
-            body.Remove("note");
+            body.Remove("note"); // a lead's or call's note is only taken when it is created
             return view(_store.Replace(route, r.Id(), body, keep ?? []), r);
         });
         Map("DELETE", route + "/{id}", r =>
