@@ -20,9 +20,10 @@ public class RegistrationTests(StandIn standIn) : IClassFixture<StandIn>
     public async Task Options_registration_uses_the_factory_client_and_sends_the_auth_headers()
     {
         var seen = new List<HttpRequestMessage>();
+        using var shared = new HttpClient(new Recorder(seen));
         using var services = new ServiceCollection()
             .Configure<TaskApiClientConfig>(c => (c.ApiKey, c.BasicAuthUser, c.BasicAuthPassword) = ("k1", "user", "pass"))
-            .AddTaskApiClient(new TaskApiClientOptions(standIn.BaseUrl) { HttpClientFactory = _ => new HttpClient(new Recorder(seen)) })
+            .AddTaskApiClient(new TaskApiClientOptions(standIn.BaseUrl) { HttpClientFactory = _ => shared })
             .BuildServiceProvider();
 
         await services.GetRequiredService<IStatusChangeReasonsClient>().GetStatusChangeReasonsAsync();
@@ -31,6 +32,10 @@ public class RegistrationTests(StandIn standIn) : IClassFixture<StandIn>
         Assert.Equal(new AuthenticationHeaderValue("basic", Convert.ToBase64String("user:pass"u8.ToArray())), request.Headers.Authorization);
         Assert.Equal(["k1"], request.Headers.GetValues("api-key"));
         Assert.Equal(standIn.BaseUrl + "status-change-reasons", request.RequestUri!.ToString());
+
+        // A factory that hands out one shared client must still serve the clients resolved after its first request.
+        await services.GetRequiredService<ILeadStagesClient>().GetLeadStagesAsync();
+        Assert.Equal(standIn.BaseUrl + "lead-stages", seen[1].RequestUri!.ToString());
         Assert.Throws<ArgumentNullException>(() => new TaskApiClientOptions(" "));
     }
 

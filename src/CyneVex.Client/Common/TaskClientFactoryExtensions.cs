@@ -46,7 +46,7 @@ public static class ServiceProviderExtensions
                 if (options.HttpClientFactory != null)
                 {
                     var client = options.HttpClientFactory(provider);
-                    client.BaseAddress = options.BaseAddress;
+                    if (client.BaseAddress != options.BaseAddress) client.BaseAddress = options.BaseAddress;
 
                     return ActivatorUtilities.CreateInstance(provider, implType, client);
                 }
