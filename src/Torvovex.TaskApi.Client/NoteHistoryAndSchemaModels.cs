@@ -14,7 +14,7 @@ namespace Torvovex.TaskApi.Client
         public string Note { get; set; } = default!;
     
         [Newtonsoft.Json.JsonPropertyAttribute("followUpId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [System.ComponentModel.DataAnnotations.Range(1, 1.7976931348623157E+308)]
+        [System.ComponentModel.DataAnnotations.Range(1, double.MaxValue)]
         public long? FollowUpId { get; set; }
     
     }
@@ -69,19 +69,19 @@ namespace Torvovex.TaskApi.Client
         public long? FollowUpId { get; set; }
     
         [Newtonsoft.Json.JsonPropertyAttribute("statusChangeReasonId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [System.ComponentModel.DataAnnotations.Range(1, 1.7976931348623157E+308)]
+        [System.ComponentModel.DataAnnotations.Range(1, double.MaxValue)]
         public long? StatusChangeReasonId { get; set; }
     
         [Newtonsoft.Json.JsonPropertyAttribute("taskId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [System.ComponentModel.DataAnnotations.Range(1, 1.7976931348623157E+308)]
+        [System.ComponentModel.DataAnnotations.Range(1, double.MaxValue)]
         public long? TaskId { get; set; }
     
         [Newtonsoft.Json.JsonPropertyAttribute("leadId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [System.ComponentModel.DataAnnotations.Range(1, 1.7976931348623157E+308)]
+        [System.ComponentModel.DataAnnotations.Range(1, double.MaxValue)]
         public long? LeadId { get; set; }
     
         [Newtonsoft.Json.JsonPropertyAttribute("callId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [System.ComponentModel.DataAnnotations.Range(1, 1.7976931348623157E+308)]
+        [System.ComponentModel.DataAnnotations.Range(1, double.MaxValue)]
         public long? CallId { get; set; }
     
     }
