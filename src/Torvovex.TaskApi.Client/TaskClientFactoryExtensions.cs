@@ -28,12 +28,11 @@ public static class ServiceProviderExtensions
     /// <summary>
     /// All generated clients will use shared options settings from <see cref="TaskApiClientOptions"/>
     /// </summary>
-    /// /// <example>builder.Services.AddTaskApiClient(new TaskApiClientOptions(Configuration["TaskApiBaseUrl"]))</example>
+    /// <example>builder.Services.AddTaskApiClient(new TaskApiClientOptions(Configuration["TaskApiBaseUrl"]))</example>
     public static IServiceCollection AddTaskApiClient(this IServiceCollection builder, TaskApiClientOptions options, ServiceLifetime lifetime = ServiceLifetime.Scoped)
     {
         HttpClient? fallbackClient = null;
-        bool isHttpFactoryProvided = options.HttpClientFactory == null;
-        if (isHttpFactoryProvided)
+        if (options.HttpClientFactory == null)
         {
             fallbackClient = new HttpClient { BaseAddress = options.BaseAddress };
         }
